@@ -1,0 +1,10 @@
+namespace Galbenia.UITests.Edits
+{
+	public class CheckBox : Galbenia.Web.Script.Page
+	{
+		public override void Initialize()
+		{
+			base.Initialize();
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using Galbenia.Ajax;
+using Galbenia.Web.Script;
+
+namespace Galbenia.UITests.Forms
+{
+	public class TestOpenTwice : Page
+	{
+		public override void Initialize()
+		{
+			base.Initialize();
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using Galbenia.Web.Script;
+
+namespace Galbenia.UITests.Grid
+{
+    public class TestSelectorColumn : Page
+    {
+        public override void Initialize()
+        {
+            // Page code-behind with no server-side state beyond base initialization.
+            base.Initialize();
+        }
+    }
+}
