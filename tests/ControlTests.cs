@@ -10,24 +10,10 @@ namespace Galbenia.SiteTests
 	/// Charts, the scheduler, trees, menus and the HTML of tags.
 	/// </summary>
 	[TestFixture]
-	public class ControlTests
+	public class ControlTests : SiteFixture
 	{
 		const string Scheduler = "Scheduler/TestScheduler.gspx";
 		const string Schedules = Scheduler + "?__source=SchedulerDataSource";
-
-		Site site;
-
-		[SetUp]
-		public void SetUp()
-		{
-			site = new Site();
-		}
-
-		[TearDown]
-		public void TearDown()
-		{
-			site.Dispose();
-		}
 
 		/// <summary>
 		/// Node texts, children in brackets: 节点1(节点11) 节点2(节点21).

@@ -13,22 +13,8 @@ namespace Galbenia.SiteTests
 	/// Page loads: the site's start, pages that answer their context, and content that is not JSON.
 	/// </summary>
 	[TestFixture]
-	public class PageTests
+	public class PageTests : SiteFixture
 	{
-		Site site;
-
-		[SetUp]
-		public void SetUp()
-		{
-			site = new Site();
-		}
-
-		[TearDown]
-		public void TearDown()
-		{
-			site.Dispose();
-		}
-
 		[TestCase("Content/GridView.gspx", "list[1].Name", "李四")]
 		[TestCase("Content/TestUI.gspx", "list[4].name", "第五")]
 		[TestCase("Expr/TestEnum.gspx", "data.Value2", "False")]

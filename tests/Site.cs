@@ -12,6 +12,26 @@ using NUnit.Framework;
 namespace Galbenia.SiteTests
 {
 	/// <summary>
+	/// A fixture whose tests each open the site in a new session.
+	/// </summary>
+	public abstract class SiteFixture
+	{
+		protected Site site;
+
+		[SetUp]
+		public void OpenSite()
+		{
+			site = new Site();
+		}
+
+		[TearDown]
+		public void CloseSite()
+		{
+			site.Dispose();
+		}
+	}
+
+	/// <summary>
 	/// A browser's view of the running site: one cookie jar, so one session.
 	/// </summary>
 	public class Site : IDisposable

@@ -13,22 +13,8 @@ namespace Galbenia.SiteTests
 	/// Web methods of pages: arguments, validation, login and uploads.
 	/// </summary>
 	[TestFixture]
-	public class WebMethodTests
+	public class WebMethodTests : SiteFixture
 	{
-		Site site;
-
-		[SetUp]
-		public void SetUp()
-		{
-			site = new Site();
-		}
-
-		[TearDown]
-		public void TearDown()
-		{
-			site.Dispose();
-		}
-
 		[TestCase("Ajax/Ajax.gspx", "__method=Ok", "OK")]
 		[TestCase("Forms/TestPageAction.gspx", "__method=Method2", "回声")]
 		public void WebMethodAnswers(string path, string method, string expected)
