@@ -31,6 +31,16 @@ namespace Galbenia.SiteTests
 			}
 		}
 
+		/// <summary>
+		/// The host restarts on the first change it sees, so no request may come before the whole
+		/// file is written.
+		/// </summary>
+		static void WriteWebConfig(string text)
+		{
+			File.WriteAllText(WebConfig, text);
+			Thread.Sleep(3000);
+		}
+
 		[Test]
 		public void ApplicationEndIsLogged()
 		{
@@ -46,12 +56,12 @@ namespace Galbenia.SiteTests
 			string config = File.ReadAllText(WebConfig);
 			try
 			{
-				File.WriteAllText(WebConfig, config.Replace("<appSettings>", "<appSettings><add key=\"defaultWebRequestTimeout\" value=\"abc\" />"));
+				WriteWebConfig(config.Replace("<appSettings>", "<appSettings><add key=\"defaultWebRequestTimeout\" value=\"abc\" />"));
 				WaitForStatus(HttpStatusCode.InternalServerError);
 			}
 			finally
 			{
-				File.WriteAllText(WebConfig, config);
+				WriteWebConfig(config);
 			}
 			WaitForStatus(HttpStatusCode.OK);
 		}
