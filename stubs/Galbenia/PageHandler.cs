@@ -118,10 +118,9 @@ namespace Galbenia.Web.Script
 					context.Response.Redirect(VirtualPathUtility.ToAbsolute(Page.LoginPage), false);
 					return;
 				}
-				Page page = (Page)Activator.CreateInstance(pageType);
 				if(request.QueryString["__method"] != null)
 				{
-					WriteJson(context, new HashObject { { "value", CallWebMethod(context, page, request.QueryString["__method"]) } });
+					WriteJson(context, new HashObject { { "value", CallWebMethod(context, request.QueryString["__method"]) } });
 				}
 				else if(request.QueryString["__source"] != null)
 				{
@@ -137,7 +136,7 @@ namespace Galbenia.Web.Script
 				}
 				else
 				{
-					LoadPage(context, page);
+					LoadPage(context);
 				}
 			}
 			catch(Exception e)
@@ -171,9 +170,10 @@ namespace Galbenia.Web.Script
 			return string.IsNullOrEmpty(Convert.ToString(context.Session[Page.LoginSessionKey]));
 		}
 
-		void LoadPage(HttpContext context, Page page)
+		void LoadPage(HttpContext context)
 		{
 			HttpRequest request = context.Request;
+			Page page = (Page)Activator.CreateInstance(pageType);
 			string update = request.QueryString["__update"];
 			page.Context.UpdatingControls = update == null ? null : update.Split(',');
 			page.SetPageParams((IHashObject)JsonValues.Parse(request.QueryString["__params"]));
@@ -219,7 +219,7 @@ namespace Galbenia.Web.Script
 			WriteJson(context, answer);
 		}
 
-		object CallWebMethod(HttpContext context, Page page, string name)
+		object CallWebMethod(HttpContext context, string name)
 		{
 			MethodInfo method = FindWebMethod(pageType, name);
 			if(method == null)
@@ -252,7 +252,7 @@ namespace Galbenia.Web.Script
 			{
 				throw new MessageException(string.Join("\n", messages));
 			}
-			return method.Invoke(page, arguments);
+			return method.Invoke(Activator.CreateInstance(pageType), arguments);
 		}
 
 		/// <summary>
