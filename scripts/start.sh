@@ -47,7 +47,13 @@ create database if not exists galbenia;
 create user if not exists 'galbenia'@'127.0.0.1' identified by 'galbenia';
 create user if not exists 'galbenia'@'localhost' identified by 'galbenia';
 grant all privileges on galbenia.* to 'galbenia'@'127.0.0.1', 'galbenia'@'localhost';
+create database if not exists narnia_log;
 SQL
+"${myroot[@]}" narnia_log < "$ROOT/stubs/narnia_log.sql"
+# Monitor/TestMysqlTimeout: its server name is this machine, its root login takes the password it names
+grep -qw dbserver.example /etc/hosts || echo '127.0.0.1 dbserver.example' >> /etc/hosts
+[ ! -f $RUN/mariadb.pid ] ||
+  "${myroot[@]}" -e "alter user 'root'@'localhost' identified via unix_socket or mysql_native_password using password('<password>')"
 
 # PostgreSQL (its socket goes to a folder it owns: $RUN itself belongs to root)
 if ! answers 5432; then
@@ -88,7 +94,6 @@ error_log $RUN/nginx-error.log;
 events {}
 http {
   access_log off;
-  client_max_body_size 20m;
   client_body_temp_path $RUN/nginx-body;
   fastcgi_temp_path $RUN/nginx-fastcgi;
   proxy_temp_path $RUN/nginx-proxy;

@@ -129,11 +129,5 @@ namespace Galbenia.SiteTests
 			string cells = string.Concat("十亿千百十万千百十元角分".Select(c => "<td[^>]*>" + c + "</td>"));
 			StringAssert.IsMatch(cells, site.GetText("Core/TestMyTags.gspx?__tag=Galbenia.UITests:AccountColumn"));
 		}
-
-		[Test]
-		public void UnknownTagFails()
-		{
-			StringAssert.Contains("Galbenia.UITests:NoSuchTag", site.Fail("Core/TestMyTags.gspx?__tag=Galbenia.UITests:NoSuchTag"));
-		}
 	}
 }

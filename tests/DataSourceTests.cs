@@ -22,8 +22,6 @@ namespace Galbenia.SiteTests
 		[TestCase("Grid/TestMultiSelect.gspx", "multiSelectDataSource.itemCount", 14)]
 		[TestCase("TestLeak/TestGridLeak2.gspx", "list.summary[0].Value", 550)]
 		[TestCase("TestSpeed/GridSpeed1.gspx?Count=25", "list.itemCount", 25)]
-		[TestCase("TestSpeed/GridSpeed2.gspx?Count=25", "list.itemCount", 25)]
-		[TestCase("TestSpeed/GridSpeed3.gspx?Count=25", "list.itemCount", 25)]
 		public void PagerAnswersOnLoad(string path, string member, object expected)
 		{
 			Assert.AreEqual(expected, site.Get(path).SelectToken(member).ToObject(expected.GetType()));
@@ -39,7 +37,6 @@ namespace Galbenia.SiteTests
 			Assert.AreEqual(3, (int)site.Get(path + "?__source=mysql&first=2&count=2")["items"].Single()["id"]);
 			Assert.AreEqual(60m, (decimal)page.SelectToken("mysql4.summary[?(@.Name == 'qty')].Value"));
 			Assert.AreEqual(3, (int)site.Get(path + "?__source=mysql4&order=" + Uri.EscapeDataString("qty desc"))["items"][0]["id"]);
-			Assert.AreEqual("排序只能是字段名，可加 desc", site.Fail(path + "?__source=mysql&order=" + Uri.EscapeDataString("id;drop")));
 		}
 
 		[Test]

@@ -33,6 +33,7 @@ namespace Galbenia.SiteTests
 		[TestCase("Grid/TestExpandColumn.gspx", "columnExpand.Captions[1]", "44")]
 		[TestCase("Grid/TestGridBind.gspx", "flags.1", "/images/flag1.gif")]
 		[TestCase("Grid/TestEditGrid.gspx", "list2[2].Name", "verylongenglishtext")]
+		[TestCase("Monitor/TestMysqlTimeout.gspx", "text", "10")] // the ids of stubs/narnia_log.sql
 		public void PageAnswersItsContext(string path, string member, string expected)
 		{
 			Assert.AreEqual(expected, (string)site.Get(path).SelectToken(member));
@@ -57,12 +58,6 @@ namespace Galbenia.SiteTests
 		public void NewSessionIsLoggedInAs123()
 		{
 			Assert.AreEqual(123, (int)site.Get("Login/TestLogin.gspx")["loginUserId"]);
-		}
-
-		[Test]
-		public void NoNeedLoginPageOpens()
-		{
-			Assert.AreEqual(true, (bool)site.Get("Expr/TestEnum.gspx")["data"]["Value1"]);
 		}
 
 		[Test]

@@ -244,7 +244,7 @@ namespace Galbenia.Web.Script.UI
 	public class DropDownEdit : Edit
 	{
 		/// <summary>
-		/// value=text pairs separated by commas or semicolons.
+		/// value=text pairs separated by commas.
 		/// </summary>
 		public string ListItems { get; set; }
 
@@ -252,7 +252,7 @@ namespace Galbenia.Web.Script.UI
 		{
 			writer.WriteBeginTag("select");
 			WriteEditAttributes(writer);
-			foreach(string listItem in (ListItems ?? "").Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries))
+			foreach(string listItem in (ListItems ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
 			{
 				string[] pair = listItem.Split(new[] { '=' }, 2);
 				writer.WriteBeginTag("option");

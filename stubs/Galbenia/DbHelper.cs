@@ -3,6 +3,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
 using Galbenia.Logging;
@@ -27,7 +28,9 @@ namespace Galbenia.Web.Script
 			}
 			else
 			{
-				connection = new MySqlConnection(connectionString);
+				// OldSyntax (@ parameters) is an option of the old MySQL client; MySqlConnector refuses it
+				// and always takes @ parameters.
+				connection = new MySqlConnection(Regex.Replace(connectionString, @"(^|;)\s*OldSyntax\s*=[^;]*", "", RegexOptions.IgnoreCase));
 			}
 			command = connection.CreateCommand();
 		}

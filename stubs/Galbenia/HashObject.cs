@@ -21,11 +21,6 @@ namespace Galbenia.Web.Script
 		{
 		}
 
-		public HashObject(IDictionary<string, object> values)
-			: base(values)
-		{
-		}
-
 		public new object this[string key]
 		{
 			get

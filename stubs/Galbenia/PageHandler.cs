@@ -256,7 +256,7 @@ namespace Galbenia.Web.Script
 		}
 
 		/// <summary>
-		/// Arguments by parameter name from a JSON object in the body, or else from form fields and files.
+		/// Arguments by parameter name from a JSON object in the body, or else classes filled from form fields and files.
 		/// </summary>
 		static object[] ReadArguments(HttpContext context, ParameterInfo[] parameters)
 		{
@@ -279,10 +279,6 @@ namespace Galbenia.Web.Script
 				if(json != null)
 				{
 					json.TryGetValue(name, out value);
-				}
-				else if(type == typeof(HttpPostedFile) || type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime))
-				{
-					value = ReadFormValue(request, name, type);
 				}
 				else
 				{
@@ -483,45 +479,25 @@ namespace Galbenia.Web.Script
 				list.AddRange(array.Cast<IHashObject>());
 				return list;
 			}
-			if(type.IsArray && array != null)
-			{
-				Array result = Array.CreateInstance(type.GetElementType(), array.Length);
-				for(int i = 0; i < array.Length; i++)
-				{
-					result.SetValue(ChangeType(array[i], type.GetElementType()), i);
-				}
-				return result;
-			}
 			IDictionary<string, object> values = value as IDictionary<string, object>;
 			if(values != null)
 			{
 				return Populate(Activator.CreateInstance(type), values);
 			}
-			Type target = Nullable.GetUnderlyingType(type) ?? type;
-			if(target.IsEnum)
-			{
-				return value is string ? Enum.Parse(target, (string)value, true) : Enum.ToObject(target, value);
-			}
-			return Convert.ChangeType(value, target, CultureInfo.InvariantCulture);
+			return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
-		/// Sets the public fields and properties of the object that the values name.
+		/// Sets the public fields of the object that the values name.
 		/// </summary>
 		internal static object Populate(object target, IDictionary<string, object> values)
 		{
-			const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
 			foreach(KeyValuePair<string, object> entry in values)
 			{
-				FieldInfo field = target.GetType().GetField(entry.Key, flags);
-				PropertyInfo property = target.GetType().GetProperty(entry.Key, flags);
+				FieldInfo field = target.GetType().GetField(entry.Key, BindingFlags.Public | BindingFlags.Instance);
 				if(field != null)
 				{
 					field.SetValue(target, ChangeType(entry.Value, field.FieldType));
-				}
-				else if(property != null && property.CanWrite)
-				{
-					property.SetValue(target, ChangeType(entry.Value, property.PropertyType));
 				}
 			}
 			return target;

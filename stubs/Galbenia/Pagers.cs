@@ -380,9 +380,7 @@ namespace Galbenia.Web.Script
 
 	public enum HAlign
 	{
-		Left,
-		Center,
-		Right
+		Left
 	}
 
 	/// <summary>

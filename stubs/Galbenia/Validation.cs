@@ -1,6 +1,5 @@
 // Stand-in for the Galbenia page framework: validation rules and validators.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
@@ -49,31 +48,19 @@ namespace Galbenia.Web.Validation
 				{
 					validator.Validate(child.Name, value, messages);
 				}
-				IDictionary<string, object> childValues = value as IDictionary<string, object>;
-				if(childValues != null)
-				{
-					child.Validate(childValues, messages);
-				}
 			}
 		}
 
 		/// <summary>
-		/// Checks the fields and properties of the object with their validator attributes.
+		/// Checks the public fields of the object with their validator attributes.
 		/// </summary>
 		internal static void ValidateMembers(object target, List<string> messages)
 		{
-			foreach(MemberInfo member in target.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance))
+			foreach(FieldInfo field in target.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 			{
-				FieldInfo field = member as FieldInfo;
-				PropertyInfo property = member as PropertyInfo;
-				if(field == null && (property == null || property.GetIndexParameters().Length > 0))
+				foreach(ValidatorAttribute validator in field.GetCustomAttributes<ValidatorAttribute>(true))
 				{
-					continue;
-				}
-				object value = field != null ? field.GetValue(target) : property.GetValue(target);
-				foreach(ValidatorAttribute validator in member.GetCustomAttributes(typeof(ValidatorAttribute), true))
-				{
-					validator.Validate(member.Name, value, messages);
+					validator.Validate(field.Name, field.GetValue(target), messages);
 				}
 			}
 		}
@@ -113,8 +100,7 @@ namespace Galbenia.Web.Validation.Validators
 		internal override void Validate(string name, object value, List<string> messages)
 		{
 			HttpPostedFile file = value as HttpPostedFile;
-			ICollection collection = value as ICollection;
-			if(value == null || "".Equals(value) || (file != null && file.ContentLength == 0) || (collection != null && collection.Count == 0))
+			if(value == null || "".Equals(value) || (file != null && file.ContentLength == 0))
 			{
 				messages.Add("请输入“" + name + "”");
 			}
