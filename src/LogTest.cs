@@ -6,6 +6,7 @@ using NUnit.Framework;
 
 namespace Galbenia.UITests
 {
+    [TestFixture]
     public class LogTest : PageTest
     {
         protected override string GetTestPage()
@@ -17,6 +18,7 @@ namespace Galbenia.UITests
         /// Reloads the timing page 20 times; there is no assertion, only the server-side log is
         /// produced.
         /// </summary>
+        [Test]
         public void 测计时()
         {
             for (int i = 0; i < 20; i++)

@@ -58,15 +58,18 @@ namespace Galbenia.SiteTests
 			Assert.AreEqual(-236.436, (double)coordinates.Last["y"]);
 		}
 
-		[Test]
-		public void SchedulerListHasNoSundays()
+		[TestCase("2026-12-01", "2026-12-31")]
+		[TestCase("2026-12-01T00:00:00", "2026-12-01T23:59:59")]
+		public void SchedulerListHasNoSundaysInItsRange(string begin, string end)
 		{
 			site.Get(Scheduler);
-			JToken list = site.Call(Schedules, "__call=GetScheduleList", new { beginDateTime = "2026-12-01", endDateTime = "2026-12-31" });
+			JToken list = site.Call(Schedules, "__call=GetScheduleList", new { beginDateTime = begin, endDateTime = end });
 			Assert.AreEqual(JTokenType.Array, list.Type);
 			foreach(JToken item in list)
 			{
-				Assert.AreNotEqual(DayOfWeek.Sunday, ((DateTime)item["scheduletime"]).DayOfWeek, item.ToString());
+				DateTime time = (DateTime)item["scheduletime"];
+				Assert.AreNotEqual(DayOfWeek.Sunday, time.DayOfWeek, item.ToString());
+				Assert.That(time, Is.InRange(DateTime.Parse(begin), DateTime.Parse(end)), item.ToString());
 			}
 		}
 

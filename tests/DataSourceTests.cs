@@ -191,7 +191,9 @@ namespace Galbenia.SiteTests
 		public void TestXiWaAPIStateAddsAndDropsTime()
 		{
 			site.Get("Grid/TestXiWaAPI.gspx");
-			JToken items = site.Get("Grid/TestXiWaAPI.gspx?__source=list&state=" + Site.Query(new { time = 5 }))["items"];
+			JToken items = site.Get("Grid/TestXiWaAPI.gspx?__source=list&state=" + Site.Query(new { time = 0 }))["items"];
+			Assert.That(items.Select(item => item["time"]), Is.All.Null);
+			items = site.Get("Grid/TestXiWaAPI.gspx?__source=list&state=" + Site.Query(new { time = 5 }))["items"];
 			Assert.That(items.Select(item => (int)item["time"]), Is.All.EqualTo(5));
 			items = site.Get("Grid/TestXiWaAPI.gspx?__source=list&state=" + Site.Query(new { time = 0 }))["items"];
 			Assert.That(items.Select(item => item["time"]), Is.All.Null);

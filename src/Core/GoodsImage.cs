@@ -11,7 +11,7 @@ namespace Galbenia.UITests.Core
         public override void Initialize()
         {
             base.Initialize();
-            Response.ContentType = "image/jpeg,gif";
+            Response.ContentType = "image/gif";
             byte[] img;
             using(DbHelper helper = SysUtils.CreateSql2000DbHelper())
             {
@@ -22,7 +22,7 @@ namespace Galbenia.UITests.Core
                 // The image file under the app base directory must exist, or the open throws
                 // before any insert.
                 string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"images\find.gif");
-                using(FileStream stream = new FileStream(path, FileMode.Open))
+                using(FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     int len = (int)stream.Length;
                     img = new byte[len];

@@ -49,9 +49,8 @@ namespace Galbenia.UITests.Grid {
                         row["time"] = time;
                     }
                 }
-                else {
-                    // Reached for a zero or negative time; DataColumnCollection.Remove throws
-                    // ArgumentException if no "time" column was added before.
+                else if (queryData.Columns.Contains("time")) {
+                    // Reached for a zero or negative time once a "time" column was added.
                     queryData.Columns.Remove("time");
                 }
             }

@@ -19,7 +19,8 @@ namespace Galbenia.UITests.Scheduler
 		string randString()
 		{
 			string result = string.Empty;
-			for (int i = 0; i < (rand.Next() % 500); i++)
+			int length = rand.Next() % 500;
+			for (int i = 0; i < length; i++)
 			{
 				// Takes one whole text element, so characters made of several code units are never
 				// split.
@@ -45,17 +46,21 @@ namespace Galbenia.UITests.Scheduler
 		{
 			var result = new HashObjectList();
 
-			// Counts whole days in the range. A range under one day gives 0, and the modulo below
-			// then throws DivideByZeroException.
-			int dayCount = (int)new TimeSpan(endDateTime.Ticks - beginDateTime.Ticks).TotalDays;
-			for (int i = 0; i < (rand.Next() % 1000); i++)
+			// Counts the days that the range touches, a part of a day as a whole one.
+			int dayCount = (int)Math.Ceiling(new TimeSpan(endDateTime.Ticks - beginDateTime.Ticks).TotalDays);
+			// The shared generator is not thread-safe: one request at a time draws from it.
+			lock (rand)
 			{
-				IHashObject item = this.AddSchedule(i, beginDateTime.AddDays(rand.Next() % dayCount), randString());
-				// About one item in three gets the ScheduleAccountItem style.
-				if (item != null && rand.Next() % 3 == 0)
-					item.Add("CssClass", "ScheduleAccountItem");
-				if (item != null)
-					result.Add(item);
+				int count = rand.Next() % 1000;
+				for (int i = 0; i < count; i++)
+				{
+					IHashObject item = this.AddSchedule(i, beginDateTime.AddDays(rand.Next() % dayCount), randString());
+					// About one item in three gets the ScheduleAccountItem style.
+					if (item != null && rand.Next() % 3 == 0)
+						item.Add("CssClass", "ScheduleAccountItem");
+					if (item != null)
+						result.Add(item);
+				}
 			}
 			return result;
 		}
