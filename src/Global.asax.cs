@@ -60,7 +60,7 @@ namespace Galbenia.UITests
             Session["LoginUserId"] = 123;
         }
 
-                protected void Application_BeginRequest(object sender, EventArgs e) 
+        protected void Application_BeginRequest(object sender, EventArgs e) 
 		{
 
 		}

@@ -12,18 +12,18 @@ namespace Galbenia.UITests.Content
 			base.Initialize();
 
 			//用于chatDemo
-			IHashObjectList chatLlist = null;
+			IHashObjectList chatList = null;
 			// The hint list is built only on a full page load. On partial requests "list" is set
 			// to null.
 			if (Context.IsFullRequest)
 			{
-				chatLlist = new HashObjectList();
-				AddHintItem(chatLlist, "现金", 1);
-				AddHintItem(chatLlist, "工商银行", 2);
-				AddHintItem(chatLlist, "中国银行", 3);
-				AddHintItem(chatLlist, "建设银行", 4);
+				chatList = new HashObjectList();
+				AddHintItem(chatList, "现金", 1);
+				AddHintItem(chatList, "工商银行", 2);
+				AddHintItem(chatList, "中国银行", 3);
+				AddHintItem(chatList, "建设银行", 4);
 			}
-			Context["list"] = chatLlist;
+			Context["list"] = chatList;
 
 			//用于affair
 			IHashObjectList affairList = null;

@@ -8,7 +8,7 @@ namespace Galbenia.UITests.Forms {
             Context["formData"] = new FormData();
         }
 
-        class FormData : object {
+        class FormData {
             /// <summary>
             /// Values of different types and a null, for checking that each edit binds them.
             /// </summary>

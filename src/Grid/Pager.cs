@@ -37,8 +37,7 @@ namespace Galbenia.UITests.Grid
                 for(int i = 0; i < ROW_COUNT; i++)
                 {
                     int v = i + 1;
-                    string s = v.ToString();
-                    result.Rows.Add(new object[] { (decimal)v*11223344557200m});
+                    result.Rows.Add(new object[] { v * 11223344557200m});
                 }
                 return result;
             }

@@ -26,8 +26,7 @@ namespace Galbenia.UITests.Grid
             // 第一行
             writer.WriteBeginTr();
             writer.WriteBeginTd();
-            // colspan 12 must equal cDigits.Length.
-            writer.WriteAttribute("colspan", 12);
+            writer.WriteAttribute("colspan", cDigits.Length);
             writer.WriteAlignAttribute("center");
             writer.WriteStyleAttribute("border-bottom: 1px solid #87B6EC; padding-top: 2px;");
             writer.WriteText(caption);

@@ -24,10 +24,10 @@ namespace Galbenia.UITests.Grid
             {
                 // flag列绑定
 
-                HashObject kinds = new HashObject();
+                HashObject flags = new HashObject();
                 // Same keys mapped to flag image URLs resolved through the web resource path.
-                for (int i = 0; i < 3; i++) kinds[i.ToString()] = Context.PageInfo.GetWebResourceUrl("images/flag" + i + ".gif");
-                Context["flags"] = kinds;
+                for (int i = 0; i < 3; i++) flags[i.ToString()] = Context.PageInfo.GetWebResourceUrl("images/flag" + i + ".gif");
+                Context["flags"] = flags;
             }
         }
     }

@@ -11,8 +11,7 @@ namespace Galbenia.UITests.Grid
     public class TwoRowColumnExpandQueryPager : PagerDataSource<ColumnExpandQueryParams>, IPagerDataColumnExpand
     {
         /// <summary>
-        /// Parameterless constructor leaves Customers2 at its default, so no customer column pairs
-        /// are produced until it is set.
+        /// Parameterless constructor leaves Customers2 at its default of 2 customer column pairs.
         /// </summary>
         public TwoRowColumnExpandQueryPager()
         {

@@ -13,7 +13,7 @@ namespace Galbenia.UITests.Scheduler
 
 		static readonly Random rand = new Random();
 
-		static StringInfo testS = new StringInfo(
+		static StringInfo sampleText = new StringInfo(
 @"地厅工要不国；档煤档说地中， 档杰杰工为在同主档楼花苛顶戴碴呆可淡衣袋经自相残杀枯花样百出滏淡酒友顶另，以录粉罗迪吩噗啼明噗、败絮其中。它。哩呵欠尖扫吸住厅歌迷嗲厅外洞晓为国是同，又红又专低级藉哟淡定佰只顾啡酒类沦呆若木鸡日光灯有巢氏肆，横倒咸淡啸帅哥虽可好顺水人情");
 
 		string randString()
@@ -24,8 +24,8 @@ namespace Galbenia.UITests.Scheduler
 			{
 				// Takes one whole text element, so characters made of several code units are never
 				// split.
-				int index = rand.Next() % testS.LengthInTextElements;
-				result += testS.SubstringByTextElements(index, 1);
+				int index = rand.Next() % sampleText.LengthInTextElements;
+				result += sampleText.SubstringByTextElements(index, 1);
 			}
 			return result;
 		}

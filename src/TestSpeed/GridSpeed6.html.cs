@@ -10,8 +10,8 @@ namespace Galbenia.UITests.TestSpeed
         {
             base.Initialize();
             // Count is required. A missing or non-numeric value makes int.Parse throw.
-            int Count = int.Parse(Request.QueryString["Count"]);
-            Context["list2"] = new TwoRowColumnExpandQueryPager(Count);
+            int count = int.Parse(Request.QueryString["Count"]);
+            Context["list2"] = new TwoRowColumnExpandQueryPager(count);
         }
     }
 }
